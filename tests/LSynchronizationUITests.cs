@@ -152,6 +152,7 @@ public class LSynchronizationUITests{
 		string[] result = Validate(files, dlg => {
 			ListView list = Field<ListView>(dlg, "FilesListView");
 			Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(0, null));
+			Assert.True(File.Exists((string)files[0]));
 			Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(0, "renamed"));
 			Select(dlg, 1);
 			Assert.StartsWith("Rename document|The file memo.pen already exists.", Answer("Yes", () => Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(1, "memo"))));
