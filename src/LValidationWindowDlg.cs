@@ -66,13 +66,13 @@ namespace Calbelia.Pen.SynchronizationUI
 			//checking the show my Pendoc preferences
 			int pref=0;
 			LRegManager.GetValue(LRegManager.RegEnum.OPEN_MY_PENDOC, ref pref, true);
-			checkBoxOpenMyPenDoc.Checked = ((pref == 0)? false: true);
+			checkBoxOpenMyPenDoc.Checked = pref != 0;
 
 			//check show preference
 			LRegManager.GetValue(LRegManager.RegEnum.VALIDATION_SHOW, ref pref, true);
 			// A nonzero VALIDATION_SHOW means the properties panel is hidden. buttonHide_Click and
 			// MoreInfo_Click store 1 when hiding.
-			this.HideProperties((pref == 0)? false: true);
+			this.HideProperties(pref != 0);
 			buttonContinue.Select();
 
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
