@@ -145,7 +145,7 @@ namespace Calbelia.Pen.SynchronizationUI
 		/*file manipulation*/
 		protected string GetFileName(string path){
 			string Name;
-			FileInfo file=new System.IO.FileInfo(path);
+			FileInfo file=new FileInfo(path);
 			Name=file.Name;
 			// Strips the extension, e.g. "notes.pen" gives "notes".
 			Name=Name.Substring(0, Name.Length - file.Extension.Length);
@@ -190,7 +190,7 @@ namespace Calbelia.Pen.SynchronizationUI
 		protected bool Rename(FileInfo file, ref string NewName){
 			SaveFileDialog Dialog = new SaveFileDialog();
 			Dialog.Filter = LResManager.GetString(UIPackage.PACKAGE_SYNCHRONIZATION,"PenDocumentFileFilter") + " (*.pen)|*.pen";
-			Dialog.DefaultExt = (".pen").Replace(".","");
+			Dialog.DefaultExt = "pen";
 			Dialog.Title = LResManager.GetString(UIPackage.PACKAGE_COMMON,"NewFileNameTitle");
 			Dialog.FileName = GetFileName(NewName);
 			Dialog.InitialDirectory = file.DirectoryName;
