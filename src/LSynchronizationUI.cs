@@ -96,7 +96,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 
 		public void NotificationError(LplsLib.ErrorCodes status, string ProgId, string Service){
 			LErrorDlg NewWindow=new LErrorDlg();
-			string msg = string.Format(LResManager.GetString(UIPackage.PACKAGE_COMMON,"Notification_Failed"));
+			string msg = LResManager.GetString(UIPackage.PACKAGE_COMMON,"Notification_Failed");
 			string detail = string.Format(LResManager.GetString(UIPackage.PACKAGE_COMMON, "Fail_Notify_App_Detail"), ProgId);
 			// The detail holds the application line first, then the status description on a new
 			// line.
