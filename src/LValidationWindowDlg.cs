@@ -126,8 +126,11 @@ namespace Calbelia.Pen.SynchronizationUI
 			else{
 				Name = string.Format(LResManager.GetString(UIPackage.PACKAGE_SYNCHRONIZATION,"EMOverwriteExistingFile"),e.Label + ".pen");
 				if (MessageBox.Show(this, Name, LResManager.GetString(UIPackage.PACKAGE_SYNCHRONIZATION,"EMRenamingErrorTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes){
-					ForceMoveFile(file, NewName);
-					m_FilesList[FilesListView.SelectedIndices[0]] = NewName;
+					if (!ForceMoveFile(file, NewName)){
+						e.CancelEdit = true;
+					}else{
+						m_FilesList[FilesListView.SelectedIndices[0]] = NewName;
+					}
 				}else{
 					// The inline edit is cancelled, so if the save dialog renames the file, the
 					// item text is set by hand.
@@ -172,12 +175,12 @@ namespace Calbelia.Pen.SynchronizationUI
 		protected bool ForceMoveFile(FileInfo file, string NewName){
 			if (file.FullName == NewName)
 				return true;
-			if (File.Exists(NewName)){
-				// File.Delete fails on a read-only file, so the attributes are reset first.
-				File.SetAttributes(NewName, FileAttributes.Normal);
-				File.Delete(NewName);
-			}
 			try{
+				if (File.Exists(NewName)){
+					// File.Delete fails on a read-only file, so the attributes are reset first.
+					File.SetAttributes(NewName, FileAttributes.Normal);
+					File.Delete(NewName);
+				}
 				file.MoveTo(NewName);
 			}catch (Exception exception){
 				MessageBox.Show(this, exception.Message , 
@@ -198,8 +201,7 @@ namespace Calbelia.Pen.SynchronizationUI
 				return false;
 			}else{
 				NewName = Dialog.FileName;
-				ForceMoveFile(file, NewName);
-				return true;
+				return ForceMoveFile(file, NewName);
 			}
 		}
 
@@ -242,6 +244,8 @@ namespace Calbelia.Pen.SynchronizationUI
 
 		private void ButtonRevert_Click(object sender, System.EventArgs e)
 		{
+			if (FilesListView.SelectedItems.Count == 0)
+				return;
 			int index = FilesListView.SelectedIndices[0];
 			// Overwrites the file at its current path, which may be renamed, with the snapshot
 			// taken on open.

@@ -14,12 +14,12 @@ using Xunit;
 public class LSynchronizationUITests{
 	LSynchronizationUI ui = new LSynchronizationUI();
 
-	// Runs call, and acts on the last visible form of type T once it shows (a modal box or dialog).
-	static void WhenShown<T>(Action<T> act, Action call) where T:Form{
+	// Runs call, and acts on the last visible form of type T once it shows (a modal box or dialog) and is ready.
+	static void WhenShown<T>(Action<T> act, Action call, Func<T, bool> ready = null) where T:Form{
 		Timer timer = new Timer();
 		timer.Interval = 100;
 		timer.Tick += delegate{
-			T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+			T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (ready == null || ready(f)));
 			if (form == null)
 				return;
 			timer.Stop();
@@ -41,10 +41,14 @@ public class LSynchronizationUITests{
 		form.Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
 	}
 
+	static bool Has(Form form, string button){
+		return form.Controls.OfType<Button>().Any(b => b.Text == button);
+	}
+
 	// Answers a message box with the button and returns its caption and its text.
 	static string Answer(string button, Action call){
 		string shown = null;
-		WhenShown<Form>(box => { shown = box.Text + "|" + Field<string>(box, "msgbox_text"); Click(box, button); }, call);
+		WhenShown<Form>(box => { shown = box.Text + "|" + Field<string>(box, "msgbox_text"); Click(box, button); }, call, box => Has(box, button));
 		return shown;
 	}
 
@@ -146,7 +150,7 @@ public class LSynchronizationUITests{
 
 	[Fact]
 	public void ValidationWindowRenamesByLabelEdit(){
-		ArrayList files = PenFiles("notes", "Meeting", "list", "Shopping", "memo", "Old");
+		ArrayList files = PenFiles("notes", "Meeting", "list", "Shopping", "memo", "Old", "gone", "Lost");
 		string folder = Path.GetDirectoryName((string)files[0]);
 		files.RemoveAt(2);
 		string[] result = Validate(files, dlg => {
@@ -156,8 +160,16 @@ public class LSynchronizationUITests{
 			Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(0, "renamed"));
 			Select(dlg, 1);
 			Assert.StartsWith("Rename document|The file memo.pen already exists.", Answer("Yes", () => Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(1, "memo"))));
+			// When the move fails (here the file is gone from disk), the name and the path stay as they were.
+			File.Delete((string)files[2]);
+			Select(dlg, 2);
+			File.WriteAllText(Path.Combine(folder, "spare.pen"), "");
+			Answer("OK", () => Answer("Yes", () => Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(2, "spare"))));
+			Answer("OK", () => WhenShown<Form>(save => { save.Controls.OfType<ComboBox>().First(box => box.Text == "renamed").Text = "other"; Click(save, "Save"); },
+				() => Answer("No", () => Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(2, "renamed"))), save => Has(save, "Save")));
+			Assert.Equal("gone", list.Items[2].Text);
 		});
-		Assert.Equal(new[]{folder + "\\renamed.pen", folder + "\\memo.pen"}, result);
+		Assert.Equal(new[]{folder + "\\renamed.pen", folder + "\\memo.pen", (string)files[2]}, result);
 		Assert.Equal(new[]{"memo.pen", "renamed.pen"}, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(name => name));
 		Assert.Contains("Shopping", File.ReadAllText(result[1]));
 	}
@@ -173,6 +185,9 @@ public class LSynchronizationUITests{
 			Assert.Equal("Changed", TitleBox(dlg).Text);
 			Click(dlg, "Revert");
 			Assert.Equal("Meeting", TitleBox(dlg).Text);
+			// With no document selected, Revert has nothing to act on.
+			Field<ListView>(dlg, "FilesListView").SelectedItems.Clear();
+			Click(dlg, "Revert");
 		});
 		Assert.Equal(downloaded, File.ReadAllText((string)files[0]));
 	}
