@@ -65,6 +65,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 			string detail = this.GetErrorDetails(status, httpError);
 			ErrorWindow.Init(LResManager.GetString(UIPackage.PACKAGE_COMMON,"Download_Failed"), detail);
 			ErrorWindow.ShowDialog();
+			ErrorWindow.Dispose();
 		}
 
 		/// <summary>
@@ -76,6 +77,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 			string detail=this.GetErrorDetails(err);
 			ErrorWindow.Init(LResManager.GetString(UIPackage.PACKAGE_COMMON,"Pen_Download_Failed"), detail);
 			ErrorWindow.ShowDialog();
+			ErrorWindow.Dispose();
 		}
 
 		public void LocalCopyError(LplsLib.ErrorCodes status){
@@ -85,6 +87,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 			string detail = GetErrorDetails(status, 0);
 			ErrorWindow.Init(LResManager.GetString(UIPackage.PACKAGE_COMMON,"Pen_Download_Failed"), detail);
 			ErrorWindow.ShowDialog();
+			ErrorWindow.Dispose();
 		}
 
 		public void DockingError(LplsLib.ErrorCodes ErrorCode){
@@ -92,6 +95,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 			string detail=GetErrorDetails(ErrorCode, 0);
 			NewWindow.Init(LResManager.GetString(UIPackage.PACKAGE_COMMON,"Error_Occured"), detail);
 			NewWindow.ShowDialog();
+			NewWindow.Dispose();
 		}
 
 		public void NotificationError(LplsLib.ErrorCodes status, string ProgId, string Service){
@@ -103,6 +107,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 			detail += "\n" + GetErrorDetails(status, 0);
 			NewWindow.Init(msg,detail);
 			NewWindow.ShowDialog();
+			NewWindow.Dispose();
 		}
 		#endregion
 
@@ -131,6 +136,7 @@ namespace Calbelia.Pen.SynchronizationUI{
 		public string[] ShowValidationWindow(ArrayList LastDownloadList){
 			LValidationWindowDlg ValWindow = new LValidationWindowDlg(LastDownloadList);
 			ValWindow.ShowDialog();
+			ValWindow.Dispose();
 			return ValWindow.m_FilesList;
 		}
 		#endregion
